@@ -28,9 +28,9 @@ public class waterDetection : MonoBehaviour {
 			outer.gameObject.GetComponent("EllipsoidParticleEmitter").particleEmitter.maxSize -= 0.03f;
 		}
 
-		// Tested with <= 0 because repeated 0.03 steps need not land exactly on zero. The check
-		// runs on every collision.
-		if (outer.gameObject.GetComponent("EllipsoidParticleEmitter").particleEmitter.maxSize <= 0 && inner.gameObject.GetComponent("EllipsoidParticleEmitter").particleEmitter.maxSize <= 0) {
+		// Tested against 0.001, far below one 0.03 step, because repeated float steps leave a
+		// little above zero. The check runs on every collision.
+		if (outer.gameObject.GetComponent("EllipsoidParticleEmitter").particleEmitter.maxSize <= 0.001f && inner.gameObject.GetComponent("EllipsoidParticleEmitter").particleEmitter.maxSize <= 0.001f) {
 			smoke.SetActive(true);
 			joystickMan.SetActive(false);
 			joystickWater.SetActive(false);
