@@ -80,9 +80,9 @@ public class targetDetection : MonoBehaviour {
 		
 		}
 
-		// Every other collider counts as a bump, including thiefCar, thiefCar2 and badGuy, so
-		// ramming them also costs a life.
-		if (col.collider.gameObject != destination && col.collider.gameObject != destination3 && col.collider.gameObject != police) {
+		// Every other collider counts as a bump, badGuy too, so ramming him also costs a life; the
+		// thief cars are there to be rammed and don't.
+		if (col.collider.gameObject != destination && col.collider.gameObject != destination3 && col.collider.gameObject != police && col.collider.gameObject != thiefCar && col.collider.gameObject != thiefCar2) {
 			Debug.Log ("Bump name: " + col.collider.name);
 			count++;
 			audio.PlayOneShot (collis);
@@ -128,7 +128,8 @@ public class targetDetection : MonoBehaviour {
 				thief2.SetActive(true);
 			StartCoroutine("success");
 		}
-		if (col.collider.gameObject == thiefCar) {
+		// Counted once: the first hit disables its CharterScript, before the car is destroyed.
+		if (col.collider.gameObject == thiefCar && thiefCar.GetComponent<CharterScript>().enabled) {
 			carHit++;
 			Vector3 pos = new Vector3(thiefCar.transform.position.x, thiefCar.transform.position.y
 			                          , thiefCar.transform.position.z);
@@ -149,7 +150,7 @@ public class targetDetection : MonoBehaviour {
 				StartCoroutine("success");
 			}
 		}
-		if (col.collider.gameObject == thiefCar2) {
+		if (col.collider.gameObject == thiefCar2 && thiefCar2.GetComponent<CharterScript>().enabled) {
 			carHit++;
 			Vector3 pos = new Vector3(thiefCar2.transform.position.x, thiefCar2.transform.position.y
 			                          , thiefCar2.transform.position.z);

@@ -29,8 +29,8 @@ public class waterDetection : MonoBehaviour {
 		}
 
 		// Tested against 0.001, far below one 0.03 step, because repeated float steps leave a
-		// little above zero. The check runs on every collision.
-		if (outer.gameObject.GetComponent("EllipsoidParticleEmitter").particleEmitter.maxSize <= 0.001f && inner.gameObject.GetComponent("EllipsoidParticleEmitter").particleEmitter.maxSize <= 0.001f) {
+		// little above zero. Once the smoke shows, the fire is out and later hits do nothing.
+		if (!smoke.activeSelf && outer.gameObject.GetComponent("EllipsoidParticleEmitter").particleEmitter.maxSize <= 0.001f && inner.gameObject.GetComponent("EllipsoidParticleEmitter").particleEmitter.maxSize <= 0.001f) {
 			smoke.SetActive(true);
 			joystickMan.SetActive(false);
 			joystickWater.SetActive(false);

@@ -110,7 +110,7 @@ public class JobTests {
 		Start (7);
 		Level.Play ("thiefCar");
 		Engine.Run (2.5f);
-		Assert.False (Shows ("success"));
+		Assert.False (Shows ("success") || Shows ("failed") || Shows ("_unrelisitc"));
 		Level.Play ("thiefCar2");
 		Assert.True (Shows ("smallExplosion1") && Shows ("smoke1"));
 		Engine.Run (2.5f);
