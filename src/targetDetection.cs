@@ -131,9 +131,7 @@ public class targetDetection : MonoBehaviour {
 		// Counted once: the first hit disables its CharterScript, before the car is destroyed.
 		if (col.collider.gameObject == thiefCar && thiefCar.GetComponent<CharterScript>().enabled) {
 			carHit++;
-			Vector3 pos = new Vector3(thiefCar.transform.position.x, thiefCar.transform.position.y
-			                          , thiefCar.transform.position.z);
-			GameObject sphere = (GameObject)Instantiate(explosion,pos, camera.gameObject.transform.rotation);
+			Instantiate(explosion, thiefCar.transform.position, camera.transform.rotation);
 			smallExplosion.SetActive (true);
 			smoke.SetActive (true);
 			sphereDest2.SetActive(false);
@@ -152,9 +150,7 @@ public class targetDetection : MonoBehaviour {
 		}
 		if (col.collider.gameObject == thiefCar2 && thiefCar2.GetComponent<CharterScript>().enabled) {
 			carHit++;
-			Vector3 pos = new Vector3(thiefCar2.transform.position.x, thiefCar2.transform.position.y
-			                          , thiefCar2.transform.position.z);
-			GameObject sphere = (GameObject)Instantiate(explosion,pos, camera.gameObject.transform.rotation);
+			Instantiate(explosion, thiefCar2.transform.position, camera.transform.rotation);
 			smallExplosion1.SetActive (true);
 			smoke1.SetActive (true);
 			sphereDest3.SetActive(false);
